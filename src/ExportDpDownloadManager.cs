@@ -12,12 +12,14 @@ using Debug = UnityEngine.Debug;
 
 public class ExportDpDownloadManager : MonoBehaviour
 {
-    private readonly List<string> _poolDataUrls = new() {
+    [SerializeField]
+    private List<string> _poolDataUrls = new() {
         "https://asia.files.example/data/pooldata.csv",
         "https://europe.files.example/data/pooldata.csv"
     };
 
-    private readonly List<string> _cerfaPdfUrls = new() {
+    [SerializeField]
+    private List<string> _cerfaPdfUrls = new() {
         "https://asia.files.example/data/cerfa.pdf",
         "https://europe.files.example/data/cerfa.pdf"
     };

@@ -6,7 +6,6 @@ using Paroxe.PdfRenderer;
 using UnityEngine;
 using UnityEngine.UI;
 using Zalnorel.Global;
-using _3DCADImporter.Runtime;
 using Zalnorel.Tools;
 using OneShot.Managers;
 
@@ -686,7 +685,11 @@ public class LaodPhoto : MonoBehaviour, ISaveLoadInterface
 
     public void Clear()
     {
-
+        for (int i = 0; i < imagesToSaveLoadArray.Length && i < 3; i++)
+        {
+            ResizeImage(imagesToSaveLoadArray[i], defaultTexture);
+        }
+        OnClearData?.Invoke();
     }
 
 }

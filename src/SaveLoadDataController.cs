@@ -1,12 +1,9 @@
 using System.IO;
-using OneShot.Geo;
-using OneShot.Managers.Data;
 using OneShot.Managers;
 using OneShot.UI;
 using OneShot.Utilities;
 using Zalnorel.Global;
 using Zalnorel.Utilities;
-using SimpleFileBrowser;
 using System;
 using System.Linq;
 using UnityEngine;

@@ -1,0 +1,8 @@
+public interface ISaveLoadInterface
+{
+    void Save();
+
+    void Load();
+
+    void Clear();
+}

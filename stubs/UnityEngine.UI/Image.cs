@@ -1,0 +1,7 @@
+// Stand-in for the engine's Image.
+namespace UnityEngine.UI
+{
+    public class Image : MaskableGraphic
+    {
+    }
+}

@@ -1,0 +1,31 @@
+// Stand-in for the engine's Application: data folders set by the host, URLs printed, quitting asked
+// of the wantsToQuit handlers.
+using System;
+using System.IO;
+using System.Linq;
+
+namespace UnityEngine
+{
+    public static class Application
+    {
+        public static event Func<bool> wantsToQuit;
+
+        public static string persistentDataPath { get; set; } = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "DP");
+
+        public static string streamingAssetsPath => Path.Combine(AppContext.BaseDirectory, "StreamingAssets");
+
+        public static RuntimePlatform platform => RuntimePlatform.LinuxPlayer;
+
+        public static bool isQuitting { get; private set; }
+
+        public static void OpenURL(string url)
+        {
+            Console.WriteLine("OpenURL: " + url);
+        }
+
+        public static void Quit()
+        {
+            isQuitting = wantsToQuit == null || wantsToQuit.GetInvocationList().Cast<Func<bool>>().All(handler => handler());
+        }
+    }
+}

@@ -1,0 +1,10 @@
+// Stand-in for the engine's RuntimePlatform.
+namespace UnityEngine
+{
+    public enum RuntimePlatform
+    {
+        OSXEditor,
+        WindowsEditor,
+        LinuxPlayer
+    }
+}
