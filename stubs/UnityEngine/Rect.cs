@@ -18,10 +18,6 @@ namespace UnityEngine
             rh = height;
         }
 
-        public Rect(Vector2 position, Vector2 size) : this(position.x, position.y, size.x, size.y)
-        {
-        }
-
         public float x { get => rx; set => rx = value; }
         public float y { get => ry; set => ry = value; }
         public float width { get => rw; set => rw = value; }
@@ -43,8 +39,6 @@ namespace UnityEngine
             get => new Vector2(rw, rh);
             set { rw = value.x; rh = value.y; }
         }
-
-        public Vector2 center => new Vector2(rx + rw / 2f, ry + rh / 2f);
 
         public override string ToString()
         {
