@@ -42,6 +42,14 @@ namespace UnityEngine
             }
         }
 
+        public void SendMessage(string methodName, object value)
+        {
+            foreach (MonoBehaviour behaviour in GetComponents<MonoBehaviour>())
+            {
+                EngineLoop.Send(behaviour, methodName, value);
+            }
+        }
+
         public T AddComponent<T>() where T : Component
         {
             return (T)AddComponent(typeof(T));
