@@ -96,6 +96,9 @@ public class ExportTests
         Assert.True(jpg.LoadImage(File.ReadAllBytes(folder + "mask.jpg")));
         Assert.Equal((300, 200), (jpg.width, jpg.height));
 
+        Texture2D page = exporter.CaptureRectTransform(null, 120, 170);
+        Assert.Equal((120, 170), (page.width, page.height));
+
         exporter.Capture(null, fixture.Scene.Get<Camera>("UICamera"), folder, "none.jpg");
         Assert.False(File.Exists(folder + "none.jpg"));
         Assert.Contains("Error: Target RectTransform or UI Camera is not assigned.", fixture.Output);
