@@ -7,14 +7,14 @@ namespace UnityEngine
 {
     internal sealed class LoopSynchronizationContext : SynchronizationContext
     {
-        private readonly BlockingCollection<(SendOrPostCallback, object)> posted = new BlockingCollection<(SendOrPostCallback, object)>();
+        private readonly ConcurrentQueue<(SendOrPostCallback, object)> posted = new ConcurrentQueue<(SendOrPostCallback, object)>();
         private int operations;
 
-        public bool Pending => operations > 0 || posted.Count > 0;
+        public bool Pending => operations > 0 || !posted.IsEmpty;
 
         public override void Post(SendOrPostCallback callback, object state)
         {
-            posted.Add((callback, state));
+            posted.Enqueue((callback, state));
         }
 
         public override void OperationStarted()
@@ -29,16 +29,13 @@ namespace UnityEngine
 
         public void WaitForPost(int milliseconds)
         {
-            if (posted.TryTake(out (SendOrPostCallback, object) work, milliseconds))
-            {
-                posted.Add(work);
-            }
+            SpinWait.SpinUntil(() => !posted.IsEmpty, milliseconds);
         }
 
         public void RunPosted()
         {
             int count = posted.Count;
-            for (int i = 0; i < count && posted.TryTake(out (SendOrPostCallback callback, object state) work); i++)
+            for (int i = 0; i < count && posted.TryDequeue(out (SendOrPostCallback callback, object state) work); i++)
             {
                 try
                 {

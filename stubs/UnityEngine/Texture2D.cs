@@ -61,12 +61,7 @@ namespace UnityEngine
             }
         }
 
-        public byte[] EncodeToJPG()
-        {
-            return EncodeToJPG(75);
-        }
-
-        public byte[] EncodeToJPG(int quality)
+        public byte[] EncodeToJPG(int quality = 75)
         {
             byte[] rgb = new byte[w * h * 3];
             for (int i = 0, n = w * h; i < n; i++)
@@ -120,15 +115,6 @@ namespace UnityEngine
 
         public void Apply()
         {
-        }
-
-        public void Apply(bool updateMipmaps)
-        {
-        }
-
-        public bool Reinitialize(int width, int height)
-        {
-            return Reinitialize(width, height, format, false);
         }
 
         public bool Reinitialize(int width, int height, TextureFormat format, bool hasMipMap)

@@ -34,8 +34,6 @@ namespace UnityEngine
 
         public byte[] bytes { get; private set; } = new byte[0];
 
-        public bool isDone { get { return true; } }
-
         public override bool keepWaiting { get { return false; } }
 
         public void LoadImageIntoTexture(Texture2D tex)
