@@ -230,11 +230,13 @@ public class ExportDPController : MonoBehaviour
 				{
 					imagesBytes.Add(ScreenshotPDF(arrayPDFs[j], userPath, arrayNames[j], pdfNames[j], createPdf: false, 1));
 					// Index 2 is the DP3 page, which also has a second tab; switching tabs and
-					// capturing again adds a second DP3 image right after the first.
+					// capturing again adds a second DP3 image right after the first, then the tab
+					// is switched back.
 					if (j == 2)
 					{
 						dp3ShapesController.SwitchCurrentTab();
 						imagesBytes.Add(ScreenshotPDF(pdf3, userPath, "DP3_2.jpg", "DP3_2.pdf", createPdf: false, 1));
+						dp3ShapesController.SwitchCurrentTab();
 					}
 					loadingText.text = $"Génération du PDF... {currentPage}/{pagesCount}";
 					// The short waits let the UI redraw between captures so the progress text and
@@ -260,6 +262,7 @@ public class ExportDPController : MonoBehaviour
 					{
 						dp3ShapesController.SwitchCurrentTab();
 						imagesBytes.Add(ScreenshotPDF(pdf3, userPath, "DP3_2.jpg", "DP3_2.pdf", createPdf: false, 1));
+						dp3ShapesController.SwitchCurrentTab();
 					}
 				}
 				currentPage++;
@@ -275,6 +278,12 @@ public class ExportDPController : MonoBehaviour
 		// _finalPdfPath is only set inside ExportCombinedPDf.
 		yield return StartCoroutine(ExportCombinedPDf(imagesBytes, userPath));
 		imagesBytes.Clear();
+		if (string.IsNullOrEmpty(_finalPdfPath))
+		{
+			infoBoxModal.ShowInfo("EXPORT DP", "Le PDF n'a pas pu être assemblé.\n Les pages sont dans DP.pdf", null, TextAlignmentOptions.Center);
+			loadingCanvas.SetActive(value: false);
+			yield break;
+		}
 		infoBoxModal.ShowInfo("EXPORT DP", "Le PDF a été généré.\n Vous pouvez compléter le CERFA 13703", delegate
 		{
 			Application.OpenURL(_finalPdfPath);
@@ -321,6 +330,7 @@ public class ExportDPController : MonoBehaviour
 		texture2D.Apply();
 		RenderTexture.active = null;
 		screenshotCamera.targetTexture = null;
+		Destroy(renderTexture);
 		return texture2D;
 	}
 
@@ -469,7 +479,7 @@ public class ExportDPController : MonoBehaviour
 		Document document = new Document();
 		string filePath = Path.Combine(userPath, "DP.pdf");
 		// The image pages go into a temporary DP.pdf, which is merged after the optional cover and
-		// form and then deleted.
+		// form and then deleted; a failed merge keeps it and clears _finalPdfPath.
 		FileStream fileStream = new FileStream(filePath, FileMode.Create);
 		PdfWriter.GetInstance(document, fileStream);
 		document.Open();
@@ -505,7 +515,11 @@ public class ExportDPController : MonoBehaviour
 		// An empty name field gives the plain file name; otherwise the name becomes a prefix.
 		text2 = (string.IsNullOrEmpty(nameInputfield.text) ? "Declaration de travaux.pdf" : (nameInputfield.text + "_Declaration de travaux.pdf"));
 		_finalPdfPath = Path.Combine(userPath, text2);
-		CombinePdfs(list.ToArray(), _finalPdfPath);
+		if (!CombinePdfs(list.ToArray(), _finalPdfPath))
+		{
+			_finalPdfPath = "";
+			yield break;
+		}
 		if (File.Exists(text))
 		{
 			File.Delete(text);
@@ -521,7 +535,7 @@ public class ExportDPController : MonoBehaviour
 		try
 		{
 			// Any failure while reading or writing is logged and reported as false rather than
-			// thrown; the caller does not check the result.
+			// thrown.
 			using (FileStream outputFileStr = new FileStream(outputPdf, FileMode.Create))
 			{
 				Document document = new Document();

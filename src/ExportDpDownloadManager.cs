@@ -104,7 +104,7 @@ public class ExportDpDownloadManager : MonoBehaviour
     /// </summary>
     private async Task<string> GetFastestUrl(List<string> urlList)
     {
-        var client = new HttpClient();
+        using var client = new HttpClient();
         client.Timeout = TimeSpan.FromSeconds(5);
 
         var urlTimings = new Dictionary<string, long>();

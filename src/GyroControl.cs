@@ -18,7 +18,7 @@ public class GyroControl : MonoBehaviour
     private bool gyroActive;
     private float _oldPan;
 
-    private Quaternion rotationFix;
+    private Quaternion rotationFix = Quaternion.identity;
     private Gyroscope gyro;
 
     private GameObject gyroPivot;
@@ -66,6 +66,8 @@ public class GyroControl : MonoBehaviour
     private void OnDestroy()
     {
         Input.gyro.enabled = false;
+        if ((bool)gyroPivot)
+            Destroy(gyroPivot);
     }
 
     public void CalculateFromGyroData(Quaternion gyroAttitude)
@@ -82,6 +84,7 @@ public class GyroControl : MonoBehaviour
             transform.parent = gyroPivot.transform;
 
             gyroActive = true;
+            transform.localRotation = gyroAttitude * rotationFix;
 
             transform.parent = originalParent;
 
@@ -138,6 +141,7 @@ public class GyroControl : MonoBehaviour
             // builds a new pivot.
             if ((bool)gyroPivot)
                 Destroy(gyroPivot);
+            gyroIntialized = false;
         }
     }
 

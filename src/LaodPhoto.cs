@@ -112,7 +112,7 @@ public class LaodPhoto : MonoBehaviour, ISaveLoadInterface
     /// <summary>
     /// Opened when the chosen file cannot be parsed as a PDF, so a page is still rendered.
     /// </summary>
-    private string defaultPDFpath = Application.streamingAssetsPath + "/EmptyPDF";
+    private string defaultPDFpath;
     private Vector2 pdfSize;
     /// <summary>
     /// The PDF page is rendered at three times the frame size so it stays sharp when zoomed. A
@@ -122,6 +122,7 @@ public class LaodPhoto : MonoBehaviour, ISaveLoadInterface
 
     void Start()
     {
+        defaultPDFpath = Application.streamingAssetsPath + "/EmptyPDF";
         // Every fit in ResizeImage measures the texture in 4:3 units. Changing this changes every
         // photo frame that uses the single-argument overloads.
         aspectRatio = new Vector2(4f, 3f);
@@ -402,6 +403,7 @@ public class LaodPhoto : MonoBehaviour, ISaveLoadInterface
                     ImgUtils.Point(_textureTemp, (int)rectToScreen.width, (int)rectToScreen.height, true);
                     _textureTemp.Apply();
                 }
+                imageToReplace.texture = _textureTemp;
                 www.Dispose();
                 yield return new WaitForEndOfFrame();
             }

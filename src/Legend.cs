@@ -60,8 +60,8 @@ public class Legend : MonoBehaviour
 
 	public void Activate(bool _activate = true)
 	{
-		// An inactive legend is never toggled, including from OnDisable.
-		if (!GetComponent<Text>().gameObject.activeSelf)
+		// An inactive legend is never switched on; switching off always runs, as from OnDisable.
+		if (_activate && !GetComponent<Text>().gameObject.activeSelf)
 		{
 			return;
 		}

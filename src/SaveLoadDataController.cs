@@ -103,6 +103,9 @@ public class SaveLoadDataController : MonoBehaviour
             if (fileExist)
             {
                 DataContainer.FormatDataFromBinary(buf);
+                foreach (ISaveLoadInterface isl in listSaveLoadData)
+                    isl.Load();
+                OnLoadData?.Invoke();
             }
             else
             {
@@ -121,6 +124,8 @@ public class SaveLoadDataController : MonoBehaviour
         {
             // The leading true lets LoadData tell an embedded DP block apart from a missing one.
             buf.Write(true);
+            foreach (ISaveLoadInterface isl in listSaveLoadData)
+                isl.Save();
             DataContainer.FormatDataToBinary(buf);
         }
         else

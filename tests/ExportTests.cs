@@ -54,8 +54,25 @@ public class ExportTests
         Assert.Equal(PageSize.A5.Height, reader.GetPageSize(3).Height);
         Assert.Equal(PageSize.A4.Height, reader.GetPageSize(4).Height);
         Assert.False(fixture.Scene["ExportPopup"].activeSelf);
+        Assert.True(fixture.Scene["DP3Tab1"].activeSelf);
         fixture.Scene.Click("InfoOkButton");
         Assert.Contains("OpenURL: " + pdf, fixture.Output);
+    }
+
+    [Fact]
+    public void FailedMergeKeepsThePagesAndOpensNothing()
+    {
+        using var fixture = new SceneFixture();
+        string folder = Directory.CreateTempSubdirectory("export").FullName;
+        Directory.CreateDirectory(Path.Combine(folder, "Declaration de travaux.pdf"));
+        fixture.Scene.Get<Toggle>("ToggleDP1").isOn = true;
+        fixture.Answer(folder);
+        fixture.Scene.Click("ExportButton");
+        EngineLoop.RunUntilIdle();
+        Assert.Equal(1, new PdfReader(Path.Combine(folder, "DP.pdf")).NumberOfPages);
+        fixture.Scene.Click("InfoOkButton");
+        Assert.Contains("Error: Error combining PDFs", fixture.Output);
+        Assert.DoesNotContain("OpenURL", fixture.Output);
     }
 
     [Fact]

@@ -20,8 +20,8 @@ public class GyroControlTests
         Assert.Equal(75f, camera.localRotation.eulerAngles.y, 3);
         Assert.False(PC.objSceneControl.LIPH);
 
-        gyro.CalculateFromGyroData(Quaternion.identity);
-        Assert.Equal(10f, camera.localRotation.eulerAngles.x, 3);
+        gyro.CalculateFromGyroData(Quaternion.Euler(20f, 50f, 0f));
+        Assert.Equal(20f, camera.localRotation.eulerAngles.x, 3);
         Assert.Equal(0f, camera.localRotation.eulerAngles.y, 3);
         Assert.True(PC.objSceneControl.LIPH);
     }
@@ -46,8 +46,9 @@ public class GyroControlTests
         Assert.False(Input.gyro.enabled);
         EngineLoop.RunFrame();
         Assert.False(pivot.gameObject);
-        gyro.InitGyro();
-        Assert.Equal("GyroPivot", fixture.Scene["GyroRig"].transform.GetChild(1).gameObject.name);
+        gyro.CalculateFromGyroData(Quaternion.identity);
+        Assert.True(Input.gyro.enabled);
+        Assert.Equal("GyroPivot", fixture.Scene["GyroRig"].transform.GetChild(0).gameObject.name);
 
         Input.gyro.enabled = false;
         fixture.Scene["GyroCamera"].SendMessage("OnApplicationFocus", true);

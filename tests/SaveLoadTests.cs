@@ -92,20 +92,21 @@ public class SaveLoadTests
     }
 
     [Fact]
-    public void EmbeddedDataIsReadBackBehindItsFlag()
+    public void EmbeddedDataSavesThePagesAndLoadsThemBackBehindItsFlag()
     {
         using var fixture = new SceneFixture();
         var controller = fixture.Scene.Get<SaveLoadDataController>("SaveLoad");
-        DataContainer.SetDP1(new byte[12], 55f, "Embarqué", true, false);
+        FillDp1(fixture.Scene, "Embarqué");
         var stream = new MemoryStream();
         controller.SaveData(new BinaryWriter(stream));
         new BinaryWriter(stream).Write(false);
-        DataContainer.SetDP1(new byte[12], 0f, "", false, false);
+        fixture.Scene.Click("NewDPButton");
+        fixture.Scene.Click("YesButton");
 
         stream.Position = 0;
         var reader = new BinaryReader(stream);
         controller.LoadData(reader);
-        Assert.Equal((55f, "Embarqué"), (DataContainer.GetDP1().Item2, DataContainer.GetDP1().Item3));
+        AssertDp1(fixture.Scene, "Embarqué");
         controller.LoadData(reader);
         Assert.Contains("Error: Data in mode2d not saved", fixture.Output);
     }

@@ -66,7 +66,7 @@ public class ToolsTests
         }
         Assert.True(colors.SetEquals(new[] { Color.green, Color.clear }));
 
-        fixture.Scene.Get<Legend>("Legend").enabled = false;
+        fixture.Scene["Legend"].SetActive(false);
         Assert.False(fixture.Scene.Get<MapObjectsCarrier>("Carrier").ChectRalocatibility());
         Assert.False(fixture.Scene.Get<Slider>("Slider").interactable);
     }

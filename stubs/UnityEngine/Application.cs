@@ -1,5 +1,5 @@
-// Stand-in for the engine's Application: data folders set by the host, URLs printed, quitting asked
-// of the wantsToQuit handlers.
+// Stand-in for the engine's Application: data folders set by the host (the streaming assets' one
+// not from a component's constructor), URLs printed, quitting asked of the wantsToQuit handlers.
 using System;
 using System.IO;
 using System.Linq;
@@ -12,7 +12,11 @@ namespace UnityEngine
 
         public static string persistentDataPath { get; set; } = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "DP");
 
-        public static string streamingAssetsPath => Path.Combine(AppContext.BaseDirectory, "StreamingAssets");
+        internal static bool constructing;
+
+        public static string streamingAssetsPath => constructing
+            ? throw new InvalidOperationException("streamingAssetsPath is not allowed in a constructor or field initializer; call it in Awake or Start")
+            : Path.Combine(AppContext.BaseDirectory, "StreamingAssets");
 
         public static RuntimePlatform platform => RuntimePlatform.LinuxPlayer;
 

@@ -61,7 +61,9 @@ namespace UnityEngine
             {
                 return transform;
             }
+            Application.constructing = true;
             var component = (Component)Activator.CreateInstance(type, true);
+            Application.constructing = false;
             component.gameObject = this;
             component.name = name;
             components.Add(component);
