@@ -55,7 +55,7 @@ public static class DataContainer
         pdf1 = Take(length, bytes);
     }
 
-    public static byte[] GetDPF1()
+    public static byte[] GetPDF1()
     {
         return pdf1;
     }
@@ -65,7 +65,7 @@ public static class DataContainer
         pdf2 = Take(length, bytes);
     }
 
-    public static byte[] GetDPF2()
+    public static byte[] GetPDF2()
     {
         return pdf2;
     }

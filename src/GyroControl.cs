@@ -24,7 +24,7 @@ public class GyroControl : MonoBehaviour
     private GameObject gyroPivot;
     private Transform originalParent;
 
-    private bool gyroIntialized = false;
+    private bool gyroInitialized = false;
 
     void Awake()
     {
@@ -72,7 +72,7 @@ public class GyroControl : MonoBehaviour
 
     public void CalculateFromGyroData(Quaternion gyroAttitude)
     {
-        if (!gyroIntialized)
+        if (!gyroInitialized)
         {
             InitGyro();
         }
@@ -118,7 +118,7 @@ public class GyroControl : MonoBehaviour
 
             gyro = Input.gyro;
             gyro.enabled = true;
-            gyroIntialized = true;
+            gyroInitialized = true;
         }
     }
 
@@ -141,7 +141,7 @@ public class GyroControl : MonoBehaviour
             // builds a new pivot.
             if ((bool)gyroPivot)
                 Destroy(gyroPivot);
-            gyroIntialized = false;
+            gyroInitialized = false;
         }
     }
 

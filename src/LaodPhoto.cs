@@ -646,22 +646,22 @@ public class LaodPhoto : MonoBehaviour, ISaveLoadInterface
     public void Load()
     {
        // Load Logo texture
-        Texture2D shapeImage = new Texture2D(1, 1, TextureFormat.RGB24, false);
-        shapeImage.LoadImage(DataContainer.GetLogo());
-        shapeImage.Apply();
-        ResizeLogo(shapeImage);
-        ResizeLogoMini(shapeImage);
+        Texture2D logoImage = new Texture2D(1, 1, TextureFormat.RGB24, false);
+        logoImage.LoadImage(DataContainer.GetLogo());
+        logoImage.Apply();
+        ResizeLogo(logoImage);
+        ResizeLogoMini(logoImage);
         
         // Load PDF Texture
-        Texture2D shapeImage2 = new Texture2D(1, 1, TextureFormat.RGB24, false);
-        shapeImage2.LoadImage(DataContainer.GetDPF1());
-        shapeImage2.Apply();
-        listPDFToRepalce[0].texture = shapeImage2;
+        Texture2D pdfImage1 = new Texture2D(1, 1, TextureFormat.RGB24, false);
+        pdfImage1.LoadImage(DataContainer.GetPDF1());
+        pdfImage1.Apply();
+        listPDFToRepalce[0].texture = pdfImage1;
         
-        Texture2D shapeImage3 = new Texture2D(1, 1, TextureFormat.RGB24, false);
-        shapeImage3.LoadImage(DataContainer.GetDPF2());
-        shapeImage3.Apply();
-        listPDFToRepalce[1].texture = shapeImage3;
+        Texture2D pdfImage2 = new Texture2D(1, 1, TextureFormat.RGB24, false);
+        pdfImage2.LoadImage(DataContainer.GetPDF2());
+        pdfImage2.Apply();
+        listPDFToRepalce[1].texture = pdfImage2;
 
         byte[][] allImageBytes = DataContainer.GetImages();
 

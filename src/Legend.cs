@@ -99,7 +99,7 @@ public class Legend : MonoBehaviour
 		{
 			Scaling = slider.Value;
 		}
-		if ((bool)carrier && carrier.ChectRalocatibility() && !poolLegend)
+		if ((bool)carrier && carrier.CheckRelocatability() && !poolLegend)
 		{
 			// While relocatable, the background blinks green for the second half of every second.
 			bool num = Time.time % 1f > 0.5f;

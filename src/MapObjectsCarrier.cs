@@ -9,7 +9,7 @@ public class MapObjectsCarrier : MonoBehaviour
         relocatable = value;
     }
 
-    public bool ChectRalocatibility()
+    public bool CheckRelocatability()
     {
         return relocatable;
     }

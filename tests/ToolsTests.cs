@@ -67,7 +67,7 @@ public class ToolsTests
         Assert.True(colors.SetEquals(new[] { Color.green, Color.clear }));
 
         fixture.Scene["Legend"].SetActive(false);
-        Assert.False(fixture.Scene.Get<MapObjectsCarrier>("Carrier").ChectRalocatibility());
+        Assert.False(fixture.Scene.Get<MapObjectsCarrier>("Carrier").CheckRelocatability());
         Assert.False(fixture.Scene.Get<Slider>("Slider").interactable);
     }
 
