@@ -157,15 +157,15 @@ public class ExportDPController : MonoBehaviour
 		{
 			StartCoroutine(ExportPDFs());
 		});
-		uiCapture.gameObject.SetActive(value: true);
+		uiCapture.gameObject.SetActive(true);
 		yield return null;
-		uiCapture.gameObject.SetActive(value: false);
+		uiCapture.gameObject.SetActive(false);
 	}
 
 	public void ShowPopUp()
 	{
 		Debug.Log("Exporter Dp button pressed");
-		ExportDPController.OnShowExportPDFPanel?.Invoke();
+		OnShowExportPDFPanel?.Invoke();
 		popUp.Show();
 	}
 
@@ -196,18 +196,18 @@ public class ExportDPController : MonoBehaviour
 		// that AskPathDialog appends to an empty selection.
 		if (string.IsNullOrEmpty(userPath) || userPath.Length == 1)
 		{
-			loadingCanvas.SetActive(value: false);
+			loadingCanvas.SetActive(false);
 			yield break;
 		}
 		int currentPage = 0;
 		loadingText.text = $"Génération du PDF... {currentPage}/{pagesCount}";
-		loadingCanvas.SetActive(value: true);
+		loadingCanvas.SetActive(true);
 		// Waits one frame so the loading overlay is drawn before the captures begin.
 		yield return null;
-		pdfScreenShootCanvas.SetActive(value: true);
+		pdfScreenShootCanvas.SetActive(true);
 		// The camera framing is recomputed only when the window size has changed since the last
 		// export.
-		if (_screenSize.x != (float)Screen.width || _screenSize.y != (float)Screen.height)
+		if (_screenSize.x != Screen.width || _screenSize.y != Screen.height)
 		{
 			AdjustCameratoRect(pdfParent.GetComponent<RectTransform>());
 			_screenSize = new Vector2(Screen.width, Screen.height);
@@ -225,8 +225,8 @@ public class ExportDPController : MonoBehaviour
 		{
 			if (pdfToPrint[j])
 			{
-				PdfAdditionalPagesHolder component;
-				if ((bool)(component = arrayPDFs[j].GetComponent<PdfAdditionalPagesHolder>()))
+				PdfAdditionalPagesHolder pagesHolder = arrayPDFs[j].GetComponent<PdfAdditionalPagesHolder>();
+				if (pagesHolder)
 				{
 					imagesBytes.Add(ScreenshotPDF(arrayPDFs[j], userPath, arrayNames[j], pdfNames[j], createPdf: false, 1));
 					// Index 2 is the DP3 page, which also has a second tab; switching tabs and
@@ -242,13 +242,13 @@ public class ExportDPController : MonoBehaviour
 					// The short waits let the UI redraw between captures so the progress text and
 					// the next page render.
 					yield return new WaitForSeconds(0.12f);
-					if (component.Page2Enabled)
+					if (pagesHolder.Page2Enabled)
 					{
 						imagesBytes.Add(ScreenshotPDF(arrayPDFs[j], userPath, arrayNames[j], pdfNames[j], createPdf: false, 2));
 						loadingText.text = $"Génération du PDF... {currentPage}/{pagesCount}";
 						yield return new WaitForSeconds(0.12f);
 					}
-					if (component.Page3Enabled)
+					if (pagesHolder.Page3Enabled)
 					{
 						imagesBytes.Add(ScreenshotPDF(arrayPDFs[j], userPath, arrayNames[j], pdfNames[j], createPdf: false, 3));
 						loadingText.text = $"Génération du PDF... {currentPage}/{pagesCount}";
@@ -273,7 +273,7 @@ public class ExportDPController : MonoBehaviour
 		}
 		uiCapture.ReturnNormalScale();
 		popUp.Close();
-		pdfScreenShootCanvas.SetActive(value: false);
+		pdfScreenShootCanvas.SetActive(false);
 		// The combined file must be finished before the info box offers to open it, since
 		// _finalPdfPath is only set inside ExportCombinedPDf.
 		yield return StartCoroutine(ExportCombinedPDf(imagesBytes, userPath));
@@ -281,14 +281,14 @@ public class ExportDPController : MonoBehaviour
 		if (string.IsNullOrEmpty(_finalPdfPath))
 		{
 			infoBoxModal.ShowInfo("EXPORT DP", "Le PDF n'a pas pu être assemblé.\n Les pages sont dans DP.pdf", null, TextAlignmentOptions.Center);
-			loadingCanvas.SetActive(value: false);
+			loadingCanvas.SetActive(false);
 			yield break;
 		}
 		infoBoxModal.ShowInfo("EXPORT DP", "Le PDF a été généré.\n Vous pouvez compléter le CERFA 13703", delegate
 		{
 			Application.OpenURL(_finalPdfPath);
 		}, TextAlignmentOptions.Center);
-		loadingCanvas.SetActive(value: false);
+		loadingCanvas.SetActive(false);
 	}
 
 	private string AskPathDialog()
@@ -393,11 +393,11 @@ public class ExportDPController : MonoBehaviour
 	{
 		// Works on a copy so activating extra pages or moving children never changes the live page
 		// the user is editing.
-		GameObject obj = Object.Instantiate(pdf, pdfParent.transform);
+		GameObject obj = Instantiate(pdf, pdfParent.transform);
 		if (pageIndex != -1)
 		{
 			PdfAdditionalPagesHolder component = obj.GetComponent<PdfAdditionalPagesHolder>();
-			if ((bool)component)
+			if (component)
 			{
 				component.ActivatePage(pageIndex);
 			}
@@ -408,7 +408,7 @@ public class ExportDPController : MonoBehaviour
 		{
 			MovableInstantiatedObjectScript componentInChildren = pdf.GetComponentInChildren<MovableInstantiatedObjectScript>();
 			MovableInstantiatedObjectScript componentInChildren2 = obj.GetComponentInChildren<MovableInstantiatedObjectScript>();
-			if ((bool)componentInChildren2)
+			if (componentInChildren2)
 			{
 				componentInChildren2.gameObject.AddComponent<RectTransform>();
 				componentInChildren2.enabled = false;
@@ -428,8 +428,8 @@ public class ExportDPController : MonoBehaviour
 		{
 			SavePDF(userPath, name, array, pdfName);
 		}
-		obj.SetActive(value: false);
-		Object.Destroy(obj);
+		obj.SetActive(false);
+		Destroy(obj);
 		return array;
 	}
 
@@ -458,7 +458,7 @@ public class ExportDPController : MonoBehaviour
 		screenshotCamera.targetTexture = null;
 		RenderTexture.active = null;
 		Destroy(renderTexture);
-		pdf.SetActive(value: false);
+		pdf.SetActive(false);
 		byte[] array = texture2D.EncodeToJPG();
 		if (createPdf)
 		{
@@ -490,8 +490,7 @@ public class ExportDPController : MonoBehaviour
 			iTextSharp.text.Image instance = iTextSharp.text.Image.GetInstance(@byte);
 			instance.ScaleToFit(document.PageSize.Width - 50f, document.PageSize.Height - 50f);
 			document.Add(instance);
-			int num = currentByte;
-			currentByte = num + 1;
+			currentByte++;
 			loadingText.text = $"Génération du PDF... {currentByte}/{bytesCount}";
 			yield return new WaitForSeconds(0.15f);
 		}
@@ -511,9 +510,8 @@ public class ExportDPController : MonoBehaviour
 			list.Add(cerfaSavePath);
 		}
 		list.Add(filePath);
-		string text2 = "";
 		// An empty name field gives the plain file name; otherwise the name becomes a prefix.
-		text2 = (string.IsNullOrEmpty(nameInputfield.text) ? "Declaration de travaux.pdf" : (nameInputfield.text + "_Declaration de travaux.pdf"));
+		string text2 = (string.IsNullOrEmpty(nameInputfield.text) ? "Declaration de travaux.pdf" : (nameInputfield.text + "_Declaration de travaux.pdf"));
 		_finalPdfPath = Path.Combine(userPath, text2);
 		if (!CombinePdfs(list.ToArray(), _finalPdfPath))
 		{
@@ -541,8 +539,7 @@ public class ExportDPController : MonoBehaviour
 				Document document = new Document();
 				PdfCopy pdfCopy = new PdfCopy(document, outputFileStr);
 				document.Open();
-				string[] array = sourcePdfs;
-				foreach (string text in array)
+				foreach (string text in sourcePdfs)
 				{
 					Debug.Log(text);
 					PdfReader pdfReader = new PdfReader(text);

@@ -130,7 +130,7 @@ public class ExportDpDownloadManager : MonoBehaviour
                     urlTimings.Add(url, time);
 
                     Debug.Log(string.Format("Website Update Server response time: {0}ms", time));
-                };
+                }
             }
             catch (TaskCanceledException e)
             {

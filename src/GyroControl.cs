@@ -66,7 +66,7 @@ public class GyroControl : MonoBehaviour
     private void OnDestroy()
     {
         Input.gyro.enabled = false;
-        if ((bool)gyroPivot)
+        if (gyroPivot)
             Destroy(gyroPivot);
     }
 
@@ -137,9 +137,9 @@ public class GyroControl : MonoBehaviour
         if (gyroActive)
         {
             gyro.enabled = false;
-            // The bool cast uses Unity's destroyed-object check. After destruction, InitGyro
+            // The check uses Unity's destroyed-object test. After destruction, InitGyro
             // builds a new pivot.
-            if ((bool)gyroPivot)
+            if (gyroPivot)
                 Destroy(gyroPivot);
             gyroInitialized = false;
         }
@@ -186,9 +186,8 @@ public class GyroControl : MonoBehaviour
 
         if (Screen.orientation == ScreenOrientation.LandscapeLeft || Screen.orientation == ScreenOrientation.LandscapeRight)
         {
-            Vector3 fixrot = new Vector3(0, 0, 180);
             rotationFix = new Quaternion(0, 0, 0, 0);
-            rotationFix.eulerAngles = fixrot;
+            rotationFix.eulerAngles = new Vector3(0, 0, 180);
         }
     }
 }

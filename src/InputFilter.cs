@@ -32,8 +32,7 @@ public class InputFilter : MonoBehaviour
 			return;
 		}
 		string text = "";
-		string text2 = _inputField.text;
-		foreach (char c in text2)
+		foreach (char c in _inputField.text)
 		{
 			if (Check_IfTheSymbolIsAvailable(c))
 			{
@@ -47,8 +46,7 @@ public class InputFilter : MonoBehaviour
 
 	private bool Check_IfTheSymbolIsAvailable(char _symbol)
 	{
-		char[] array = availableSymbols;
-		foreach (char c in array)
+		foreach (char c in availableSymbols)
 		{
 			if (_symbol == c)
 			{

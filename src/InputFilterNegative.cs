@@ -35,8 +35,7 @@ public class InputFilterNegative : MonoBehaviour
 			return;
 		}
 		string text = "";
-		string text2 = _inputField.text;
-		foreach (char c in text2)
+		foreach (char c in _inputField.text)
 		{
 			if (Check_IfTheSymbolIsAvailable(c))
 			{
@@ -50,8 +49,7 @@ public class InputFilterNegative : MonoBehaviour
 
 	private bool Check_IfTheSymbolIsAvailable(char _symbol)
 	{
-		char[] array = availableSymbols;
-		foreach (char c in array)
+		foreach (char c in availableSymbols)
 		{
 			if (_symbol == c)
 			{

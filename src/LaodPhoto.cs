@@ -520,8 +520,6 @@ public class LaodPhoto : MonoBehaviour, ISaveLoadInterface
 
     private void ResizeLogo(Texture2D tex) 
     {
-        var rectTransfrom = logo.GetComponent<RectTransform>();
-
         // The ratios are taken against the logo frame itself, so the fitted logo always touches
         // the frame on one side and never exceeds it. A 1000x200 texture in a 300x100 frame
         // becomes 300x60.
@@ -585,8 +583,6 @@ public class LaodPhoto : MonoBehaviour, ISaveLoadInterface
 
     private void ResizeLogoMini(Texture2D tex)
     {
-        var rectTransfrom = logoMini.GetComponent<RectTransform>();
-
         float aspectRatioX = tex.width / logoMiniSize.x;
         float aspectRatioY = tex.height / logoMiniSize.y;
 

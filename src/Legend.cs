@@ -44,7 +44,7 @@ public class Legend : MonoBehaviour
 	{
 		RefreshTargetField();
 		// A pooled legend scales itself; otherwise only its background is scaled.
-		scalingObject = (poolLegend ? base.transform : background.transform);
+		scalingObject = poolLegend ? transform : background.transform;
 		Scaling = slider.Value;
 	}
 
@@ -65,20 +65,20 @@ public class Legend : MonoBehaviour
 		{
 			return;
 		}
-		if ((bool)carrier)
+		if (carrier)
 		{
 			carrier.MakeRelocatable(_activate);
 		}
-		if (!_activate && (bool)background)
+		if (!_activate && background)
 		{
 			background.color = Color.clear;
 		}
-		if ((bool)button)
+		if (button)
 		{
 			button.GetComponent<Image>().color = (_activate ? buttonColor.Item1 : buttonColor.Item2);
 			button.GetComponentInChildren<Text>().color = (_activate ? Color.black : Color.white);
 		}
-		if ((bool)slider)
+		if (slider)
 		{
 			slider.MarkObjectAsActivated(_activate);
 		}
@@ -95,21 +95,21 @@ public class Legend : MonoBehaviour
 		{
 			RefreshTargetField();
 		}
-		if ((bool)slider && PC.In.Click1Hold())
+		if (slider && PC.In.Click1Hold())
 		{
 			Scaling = slider.Value;
 		}
-		if ((bool)carrier && carrier.CheckRelocatability() && !poolLegend)
+		if (carrier && carrier.CheckRelocatability() && !poolLegend)
 		{
 			// While relocatable, the background blinks green for the second half of every second.
 			bool num = Time.time % 1f > 0.5f;
 			background.color = (num ? Color.green : Color.clear);
 		}
-		if (poolLegend && (bool)pool)
+		if (poolLegend && pool)
 		{
 			// A pooled legend follows the pool each frame, held 2 units nearer on z so it draws in
 			// front.
-			base.transform.localPosition = pool.localPosition + new Vector3(0f, 0f, -2f);
+			transform.localPosition = pool.localPosition + new Vector3(0f, 0f, -2f);
 		}
 	}
 }

@@ -23,7 +23,7 @@ public class MemoryController : MonoBehaviour
 		{
 			// The alert is raised once per limit episode, and not during montage loading.
 			// Resetting the limit clears it.
-			if ((MemoryLimitReached) && AlertMemoryLimitReached == false)
+			if (MemoryLimitReached && !AlertMemoryLimitReached)
 			{
 				AlertMemoryLimitReached = true;
 			}

@@ -5,7 +5,6 @@ using OneShot.Utilities;
 using Zalnorel.Global;
 using Zalnorel.Utilities;
 using System;
-using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -47,7 +46,7 @@ public class SaveLoadDataController : MonoBehaviour
 
         // Covers the case where the mode is already open when this object wakes, which means
         // OnOpenMode2D was missed.
-        if(Mode2D.Instance.Mode2DState == true)
+        if(Mode2D.Instance.Mode2DState)
             LoadAutoSave();
         
     }
@@ -217,7 +216,7 @@ public class SaveLoadDataController : MonoBehaviour
             return;
         }
 
-        Debug.Log($"Call auto load save: {listSaveLoadData.Count()} {autoSavePath}");
+        Debug.Log($"Call auto load save: {listSaveLoadData.Length} {autoSavePath}");
         
         if(File.Exists(autoSavePath))
         {
