@@ -142,11 +142,11 @@ public class ExportDPController : MonoBehaviour
 			exporterDpButtons[i].onClick.AddListener(delegate
 			{
 				ShowPopUp();
-				Canvas componentInParent = GetComponentInParent<Canvas>();
-				Debug.Log($"targetDisplay: {componentInParent.targetDisplay} , {screenshotCamera.targetDisplay}");
-				componentInParent.targetDisplay = screenshotCamera.targetDisplay;
+				Canvas canvas = GetComponentInParent<Canvas>();
+				Debug.Log($"targetDisplay: {canvas.targetDisplay} , {screenshotCamera.targetDisplay}");
+				canvas.targetDisplay = screenshotCamera.targetDisplay;
 				screenshotCamera.GetComponentInParent<Canvas>(includeInactive: true).targetDisplay = screenshotCamera.targetDisplay;
-				componentInParent.worldCamera.targetDisplay = screenshotCamera.targetDisplay;
+				canvas.worldCamera.targetDisplay = screenshotCamera.targetDisplay;
 			});
 		}
 		cancelExportButton.onClick.AddListener(delegate
@@ -293,15 +293,15 @@ public class ExportDPController : MonoBehaviour
 
 	private string AskPathDialog()
 	{
-		string[] array = StandaloneFileBrowser.OpenFolderPanel("", "", multiselect: false);
-		if (array == null || array.Length == 0)
+		string[] folders = StandaloneFileBrowser.OpenFolderPanel("", "", multiselect: false);
+		if (folders == null || folders.Length == 0)
 		{
 			return "";
 		}
 		System.Text.StringBuilder stringBuilder = new System.Text.StringBuilder();
-		for (int i = 0; i < array.Length; i++)
+		for (int i = 0; i < folders.Length; i++)
 		{
-			stringBuilder.Append(array[i]);
+			stringBuilder.Append(folders[i]);
 		}
 		// The trailing slash matters because callers build file paths by plain string
 		// concatenation, as in userPath + name.
@@ -310,11 +310,11 @@ public class ExportDPController : MonoBehaviour
 
 	private void SaveScreenShoot(GameObject pdf, string userPath, string name)
 	{
-		RectTransform component = pdf.GetComponent<RectTransform>();
-		byte[] bytes = CaptureRectTransform(component, (int)A4size.x, (int)A4size.y).EncodeToJPG();
-		string text = userPath + name;
-		File.WriteAllBytes(text, bytes);
-		Debug.Log("Exporting to " + text);
+		RectTransform rectTransform = pdf.GetComponent<RectTransform>();
+		byte[] bytes = CaptureRectTransform(rectTransform, (int)A4size.x, (int)A4size.y).EncodeToJPG();
+		string path = userPath + name;
+		File.WriteAllBytes(path, bytes);
+		Debug.Log("Exporting to " + path);
 	}
 
 	public Texture2D CaptureRectTransform(RectTransform rectTransform, int sizeX, int sizeY)
@@ -343,17 +343,17 @@ public class ExportDPController : MonoBehaviour
 	{
 		Debug.Log("AdjustCameratoRect");
 		screenshotCamera.orthographic = true;
-		Vector3[] array = new Vector3[4];
-		rectTransform.GetWorldCorners(array);
-		Vector3 vector = array[0];
-		Vector3 vector2 = array[2];
-		Vector3 vector3 = (vector + vector2) / 2f;
-		float num = vector2.x - vector.x;
-		float num2 = vector2.y - vector.y;
-		screenshotCamera.orthographicSize = num2 / 2f;
-		screenshotCamera.aspect = num / num2;
+		Vector3[] corners = new Vector3[4];
+		rectTransform.GetWorldCorners(corners);
+		Vector3 bottomLeft = corners[0];
+		Vector3 topRight = corners[2];
+		Vector3 center = (bottomLeft + topRight) / 2f;
+		float width = topRight.x - bottomLeft.x;
+		float height = topRight.y - bottomLeft.y;
+		screenshotCamera.orthographicSize = height / 2f;
+		screenshotCamera.aspect = width / height;
 		Debug.Log($"Aspect: {screenshotCamera.aspect} , {screenshotCamera.orthographicSize}");
-		screenshotCamera.transform.position = new Vector3(vector3.x, vector3.y, screenshotCamera.transform.position.z);
+		screenshotCamera.transform.position = new Vector3(center.x, center.y, screenshotCamera.transform.position.z);
 		screenshotCamera.transform.rotation = Quaternion.identity;
 	}
 
@@ -364,22 +364,22 @@ public class ExportDPController : MonoBehaviour
 			Debug.LogError("Target RectTransform or UI Camera is not assigned.");
 			return;
 		}
-		Vector3[] array = new Vector3[4];
-		targetRectTransform.GetWorldCorners(array);
-		Vector2 vector = uiCamera.WorldToScreenPoint(array[0]);
-		Vector2 vector2 = uiCamera.WorldToScreenPoint(array[2]);
-		int num = (int)(vector2.x - vector.x);
-		int num2 = (int)(vector2.y - vector.y);
-		Debug.Log($"{num} : {num2}");
-		RenderTexture renderTexture = new RenderTexture(num, num2, 24);
+		Vector3[] corners = new Vector3[4];
+		targetRectTransform.GetWorldCorners(corners);
+		Vector2 screenMin = uiCamera.WorldToScreenPoint(corners[0]);
+		Vector2 screenMax = uiCamera.WorldToScreenPoint(corners[2]);
+		int width = (int)(screenMax.x - screenMin.x);
+		int height = (int)(screenMax.y - screenMin.y);
+		Debug.Log($"{width} : {height}");
+		RenderTexture renderTexture = new RenderTexture(width, height, 24);
 		uiCamera.targetTexture = renderTexture;
 		// The pixel rectangle restricts the render to the target's on-screen bounds, whose size is
 		// the difference of its bottom-left and top-right screen corners.
-		uiCamera.pixelRect = new Rect(vector.x, vector.y, num, num2);
+		uiCamera.pixelRect = new Rect(screenMin.x, screenMin.y, width, height);
 		uiCamera.Render();
-		Texture2D texture2D = new Texture2D(num, num2, TextureFormat.RGB24, mipChain: false);
+		Texture2D texture2D = new Texture2D(width, height, TextureFormat.RGB24, mipChain: false);
 		RenderTexture.active = renderTexture;
-		texture2D.ReadPixels(new Rect(0f, 0f, num, num2), 0, 0);
+		texture2D.ReadPixels(new Rect(0f, 0f, width, height), 0, 0);
 		texture2D.Apply();
 		byte[] bytes = texture2D.EncodeToJPG();
 		File.WriteAllBytes(userPath + name, bytes);
@@ -393,44 +393,44 @@ public class ExportDPController : MonoBehaviour
 	{
 		// Works on a copy so activating extra pages or moving children never changes the live page
 		// the user is editing.
-		GameObject obj = Instantiate(pdf, pdfParent.transform);
+		GameObject copy = Instantiate(pdf, pdfParent.transform);
 		if (pageIndex != -1)
 		{
-			PdfAdditionalPagesHolder component = obj.GetComponent<PdfAdditionalPagesHolder>();
-			if (component)
+			PdfAdditionalPagesHolder pagesHolder = copy.GetComponent<PdfAdditionalPagesHolder>();
+			if (pagesHolder)
 			{
-				component.ActivatePage(pageIndex);
+				pagesHolder.ActivatePage(pageIndex);
 			}
 		}
 		// On DP2 pages the movable object's position is copied from the live page to the copy, and
 		// its script is disabled so it cannot move during capture.
 		if (name.Contains("DP2"))
 		{
-			MovableInstantiatedObjectScript componentInChildren = pdf.GetComponentInChildren<MovableInstantiatedObjectScript>();
-			MovableInstantiatedObjectScript componentInChildren2 = obj.GetComponentInChildren<MovableInstantiatedObjectScript>();
-			if (componentInChildren2)
+			MovableInstantiatedObjectScript liveMovable = pdf.GetComponentInChildren<MovableInstantiatedObjectScript>();
+			MovableInstantiatedObjectScript copyMovable = copy.GetComponentInChildren<MovableInstantiatedObjectScript>();
+			if (copyMovable)
 			{
-				componentInChildren2.gameObject.AddComponent<RectTransform>();
-				componentInChildren2.enabled = false;
-				Debug.Log($"Setting local position {componentInChildren2.transform.localPosition} ::: {componentInChildren.transform.localPosition}");
-				componentInChildren2.transform.localPosition = componentInChildren.transform.localPosition;
+				copyMovable.gameObject.AddComponent<RectTransform>();
+				copyMovable.enabled = false;
+				Debug.Log($"Setting local position {copyMovable.transform.localPosition} ::: {liveMovable.transform.localPosition}");
+				copyMovable.transform.localPosition = liveMovable.transform.localPosition;
 			}
 		}
-		RectTransform component2 = obj.GetComponent<RectTransform>();
+		RectTransform rectTransform = copy.GetComponent<RectTransform>();
 		// Centring anchors and pivot before placing the copy at pdfParent's position puts it where
 		// the capture framing expects it.
-		component2.anchorMin = new Vector2(0.5f, 0.5f);
-		component2.anchorMax = new Vector2(0.5f, 0.5f);
-		component2.pivot = new Vector2(0.5f, 0.5f);
-		obj.transform.position = pdfParent.transform.position;
-		byte[] array = uiCapture.CaptureScreenshot();
+		rectTransform.anchorMin = new Vector2(0.5f, 0.5f);
+		rectTransform.anchorMax = new Vector2(0.5f, 0.5f);
+		rectTransform.pivot = new Vector2(0.5f, 0.5f);
+		copy.transform.position = pdfParent.transform.position;
+		byte[] imageBytes = uiCapture.CaptureScreenshot();
 		if (createPdf)
 		{
-			SavePDF(userPath, name, array, pdfName);
+			SavePDF(userPath, name, imageBytes, pdfName);
 		}
-		obj.SetActive(false);
-		Destroy(obj);
-		return array;
+		copy.SetActive(false);
+		Destroy(copy);
+		return imageBytes;
 	}
 
 	private void SavePDF(string userPath, string imageName, byte[] bytes, string pdfName)
@@ -439,10 +439,10 @@ public class ExportDPController : MonoBehaviour
 		string path = Path.Combine(userPath, pdfName);
 		PdfWriter.GetInstance(document, new FileStream(path, FileMode.Create));
 		document.Open();
-		iTextSharp.text.Image instance = iTextSharp.text.Image.GetInstance(bytes);
+		iTextSharp.text.Image image = iTextSharp.text.Image.GetInstance(bytes);
 		// Leaves a 25-point margin on each side of the page.
-		instance.ScaleToFit(document.PageSize.Width - 50f, document.PageSize.Height - 50f);
-		document.Add(instance);
+		image.ScaleToFit(document.PageSize.Width - 50f, document.PageSize.Height - 50f);
+		document.Add(image);
 		document.Close();
 	}
 
@@ -459,19 +459,19 @@ public class ExportDPController : MonoBehaviour
 		RenderTexture.active = null;
 		Destroy(renderTexture);
 		pdf.SetActive(false);
-		byte[] array = texture2D.EncodeToJPG();
+		byte[] imageBytes = texture2D.EncodeToJPG();
 		if (createPdf)
 		{
 			Document document = new Document();
 			string path = Path.Combine(userPath, pdfName);
 			PdfWriter.GetInstance(document, new FileStream(path, FileMode.Create));
 			document.Open();
-			iTextSharp.text.Image instance = iTextSharp.text.Image.GetInstance(array);
-			instance.ScaleToFit(document.PageSize.Width - 50f, document.PageSize.Height - 50f);
-			document.Add(instance);
+			iTextSharp.text.Image image = iTextSharp.text.Image.GetInstance(imageBytes);
+			image.ScaleToFit(document.PageSize.Width - 50f, document.PageSize.Height - 50f);
+			document.Add(image);
 			document.Close();
 		}
-		return array;
+		return imageBytes;
 	}
 
 	private IEnumerator ExportCombinedPDf(List<byte[]> bytes, string userPath)
@@ -485,11 +485,11 @@ public class ExportDPController : MonoBehaviour
 		document.Open();
 		int bytesCount = bytes.Count;
 		int currentByte = 0;
-		foreach (byte[] @byte in bytes)
+		foreach (byte[] imageBytes in bytes)
 		{
-			iTextSharp.text.Image instance = iTextSharp.text.Image.GetInstance(@byte);
-			instance.ScaleToFit(document.PageSize.Width - 50f, document.PageSize.Height - 50f);
-			document.Add(instance);
+			iTextSharp.text.Image image = iTextSharp.text.Image.GetInstance(imageBytes);
+			image.ScaleToFit(document.PageSize.Width - 50f, document.PageSize.Height - 50f);
+			document.Add(image);
 			currentByte++;
 			loadingText.text = $"Génération du PDF... {currentByte}/{bytesCount}";
 			yield return new WaitForSeconds(0.15f);
@@ -497,30 +497,30 @@ public class ExportDPController : MonoBehaviour
 		document.Close();
 		loadingText.text = "Finalisation... ";
 		yield return new WaitForSeconds(0.1f);
-		string text = Path.Combine(userPath, "Intro.pdf");
-		List<string> list = new List<string>();
+		string introPath = Path.Combine(userPath, "Intro.pdf");
+		List<string> pdfPaths = new List<string>();
 		if (toggleIntroPage.isOn)
 		{
-			list.Add(text);
+			pdfPaths.Add(introPath);
 		}
 		// The form is included only if it was already saved to persistent data; a ticked toggle
 		// with no file silently leaves it out.
 		if (toggleCerfa.isOn && File.Exists(cerfaSavePath))
 		{
-			list.Add(cerfaSavePath);
+			pdfPaths.Add(cerfaSavePath);
 		}
-		list.Add(filePath);
+		pdfPaths.Add(filePath);
 		// An empty name field gives the plain file name; otherwise the name becomes a prefix.
-		string text2 = (string.IsNullOrEmpty(nameInputfield.text) ? "Declaration de travaux.pdf" : (nameInputfield.text + "_Declaration de travaux.pdf"));
-		_finalPdfPath = Path.Combine(userPath, text2);
-		if (!CombinePdfs(list.ToArray(), _finalPdfPath))
+		string finalName = (string.IsNullOrEmpty(nameInputfield.text) ? "Declaration de travaux.pdf" : (nameInputfield.text + "_Declaration de travaux.pdf"));
+		_finalPdfPath = Path.Combine(userPath, finalName);
+		if (!CombinePdfs(pdfPaths.ToArray(), _finalPdfPath))
 		{
 			_finalPdfPath = "";
 			yield break;
 		}
-		if (File.Exists(text))
+		if (File.Exists(introPath))
 		{
-			File.Delete(text);
+			File.Delete(introPath);
 		}
 		if (File.Exists(filePath))
 		{
@@ -539,10 +539,10 @@ public class ExportDPController : MonoBehaviour
 				Document document = new Document();
 				PdfCopy pdfCopy = new PdfCopy(document, outputFileStr);
 				document.Open();
-				foreach (string text in sourcePdfs)
+				foreach (string sourcePdf in sourcePdfs)
 				{
-					Debug.Log(text);
-					PdfReader pdfReader = new PdfReader(text);
+					Debug.Log(sourcePdf);
+					PdfReader pdfReader = new PdfReader(sourcePdf);
 					// PdfReader page numbers start at 1.
 					for (int j = 1; j <= pdfReader.NumberOfPages; j++)
 					{

@@ -31,17 +31,17 @@ public class InputFilter : MonoBehaviour
 		{
 			return;
 		}
-		string text = "";
+		string filtered = "";
 		foreach (char c in _inputField.text)
 		{
 			if (Check_IfTheSymbolIsAvailable(c))
 			{
-				text += c.ToString();
+				filtered += c.ToString();
 			}
 		}
 		// Setting the text triggers onValueChanged again; the second pass finds nothing to remove
 		// and the text settles.
-		_inputField.text = text;
+		_inputField.text = filtered;
 	}
 
 	private bool Check_IfTheSymbolIsAvailable(char _symbol)

@@ -34,17 +34,17 @@ public class InputFilterNegative : MonoBehaviour
 		{
 			return;
 		}
-		string text = "";
+		string filtered = "";
 		foreach (char c in _inputField.text)
 		{
 			if (Check_IfTheSymbolIsAvailable(c))
 			{
-				text += c.ToString();
+				filtered += c.ToString();
 			}
 		}
 		// Reassigning re-raises onValueChanged once more; the filtered text is stable, so the pass
 		// repeats harmlessly.
-		_inputField.text = text;
+		_inputField.text = filtered;
 	}
 
 	private bool Check_IfTheSymbolIsAvailable(char _symbol)

@@ -102,8 +102,8 @@ public class Legend : MonoBehaviour
 		if (carrier && carrier.CheckRelocatability() && !poolLegend)
 		{
 			// While relocatable, the background blinks green for the second half of every second.
-			bool num = Time.time % 1f > 0.5f;
-			background.color = (num ? Color.green : Color.clear);
+			bool blinkOn = Time.time % 1f > 0.5f;
+			background.color = (blinkOn ? Color.green : Color.clear);
 		}
 		if (poolLegend && pool)
 		{
